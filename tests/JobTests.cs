@@ -44,7 +44,6 @@ public class JobTests : Play {
 		Assert.Equal(30, Camera.main.transform.position.x);
 		Assert.False(Get<SpriteRenderer>("RightArrow").enabled);
 		Click(50, 300);
-		Click(50, 300);
 		Wait(1);
 		Assert.Equal(15, Camera.main.transform.position.x);
 	}
