@@ -5,6 +5,7 @@ public class LifeGauge : MonoBehaviour {
 	public float maxLifes;
 
 	public bool isDamage;
+	private bool isDead;
 
 	public Vector3 lifeScale;
 
@@ -47,8 +48,9 @@ public class LifeGauge : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		if (currentLifeGauge < 0)
+		if (currentLifeGauge < 0 && !isDead)
 		{
+			isDead = true;
 			GameManager.Rezalt = 0;
 			FadeManager.Instance.LoadLevel("Rezalt_Stage", 2f);
 		}

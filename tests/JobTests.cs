@@ -191,11 +191,14 @@ public class JobTests : Play {
 		Host.Step();
 		Assert.Equal(101, gauge.currentLifeGauge);
 		Near(6 * 101 / 180f, gauge.transform.localScale.x);
-		gauge.currentLifeGauge = -1;
+		gauge.currentLifeGauge = -10;
 		Host.Step();
 		Assert.Equal(0, GameManager.Rezalt);
 		Wait(2.1f);
 		Assert.Equal("Rezalt_Stage", Host.scene);
+		GameObject failed = GameObject.Find("Failed");
+		Host.Step();
+		Assert.Same(failed, GameObject.Find("Failed"));
 	}
 
 	[Fact]
