@@ -23,7 +23,7 @@ public class LightSwicth : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate () {
+	void Update () {
 		// プレイヤーと自分の距離
 		float Length = new Vector2(transform.position.x - PrayerPosition.pos.x ,transform.position.z - PrayerPosition.pos.z).magnitude;
 		// A click counts only when the player is within SwitchingLength on x-z and the ray hits
