@@ -85,7 +85,7 @@ private void MousePuss() {
 		}
 		
 		
-		transform.position += new Vector3(moveX, moveZ, 0).normalized * Time.deltaTime;
+		transform.position += new Vector3(moveX, 0, moveZ) * Time.deltaTime;
 	}
 	
 	/// <summary>
