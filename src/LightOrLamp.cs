@@ -27,7 +27,7 @@ public class LightOrLamp : MonoBehaviour {
 		A.Normalize();
 		// Half the cone angle is atan(radius/height) in degrees, doubled. For example, height 1
 		// and radius 1 gives 90.
-		light.spotAngle = 57.29578f * Mathf.Atan2(A.y,A.x) * 2;
+		light.spotAngle = Mathf.Rad2Deg * Mathf.Atan2(A.y,A.x) * 2;
 	}
 	
 	// Update is called once per frame

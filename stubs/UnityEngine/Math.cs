@@ -72,6 +72,7 @@ namespace UnityEngine {
 	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
 
 	public static class Mathf {
+		public const float Rad2Deg = 57.29578f;
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2(y, x); }
 	}
