@@ -74,7 +74,7 @@ public class LifeGauge : MonoBehaviour {
 		// Damage applies only while the gauge is positive, so it ends at most one hit below zero.
 		if (currentLifeGauge > 0)
 		{
-			currentLifeGauge -= (float)d * 1f;
+			currentLifeGauge -= d;
 		}
 		isDamage = true;
 
