@@ -28,9 +28,9 @@ public class ScytheShoot : MonoBehaviour {
 				}
 				
 				
-				GameObject lSCY = Instantiate(ScytheObj, transform.position,transform.rotation) as GameObject;
+				GameObject scythe = Instantiate(ScytheObj, transform.position,transform.rotation) as GameObject;
 				// Spawns three times this object's height higher and ShootLenght ahead.
-				lSCY.transform.position += new Vector3(0,transform.position.y*3,0) + transform.forward * ShootLenght;
+				scythe.transform.position += new Vector3(0,transform.position.y*3,0) + transform.forward * ShootLenght;
 				time = 0;
 			}
 		}else{
