@@ -43,7 +43,7 @@ public class StageSelect: MonoBehaviour {
 			// マウスがクリックされたら
 			if (Input.GetMouseButtonDown (0)) {
 				Vector3 tp = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				Collider2D col = Physics2D.OverlapPoint ((Vector2)tp);
+				Collider2D col = Physics2D.OverlapPoint (tp);
 				Debug.Log (col);
 				if (col != null) {
 					// 当たったコライダー

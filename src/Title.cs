@@ -117,7 +117,7 @@ public class Title : MonoBehaviour
 			if (Input.GetMouseButtonDown(0) )
 			{
 				Vector3 tp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Collider2D col = Physics2D.OverlapPoint((Vector2)tp);
+				Collider2D col = Physics2D.OverlapPoint(tp);
 				if(col != null){
 					// 当たったコライダー
 					GameObject hit_object = col.transform.gameObject;
